@@ -1,0 +1,15 @@
+namespace NativeDialogModes
+{
+	/// <summary>
+	/// Modes of native dialogs
+	/// 
+	/// WEBVIEW_DIALOG_MODE = 0,
+	///	FAST_APP_SWITCH_SHARE_DIALOG = 1
+	/// </summary>
+	public enum eModes
+	{
+	    WEBVIEW_DIALOG_MODE = 0,
+		FAST_APP_SWITCH_SHARE_DIALOG = 1
+	}
+	
+}

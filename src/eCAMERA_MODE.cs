@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum eCAMERA_MODE
+{
+	FreeHand,
+	Static,
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum eLOADER
+{
+	None,
+	Hen,
+	Cow,
+	Pig,
+	Wood
+}

@@ -1,0 +1,13 @@
+public enum ePAGESELECTED
+{
+	Menu,
+	Settings,	
+	Store,	
+	Mode,	
+	Level,	
+	Shop,
+	Exit,
+	None,
+	Rate,
+	DailyBonus,
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+internal enum eSelectedTool
+{
+	Tractor,
+	MiniTruck,
+	Plower,
+	Seeder,
+	Trailor,
+	WheatHarvester,
+	CornHarvester
+}
