@@ -87,7 +87,7 @@ public class InAppPurchaseManager : MonoBehaviour {
         {
             PlayerPrefs.SetInt(GlobalVariables.sUnlockAllVehicles, 1);
 
-            if (GlobalVariables.mGameScene == eCURRENTSCENE.MAINMENU)
+            if (GlobalVariables.mGameScene == eCURRENTSCENE.MAIN_MENU)
             {
                 MenuPageHandler.Instance.CheckForButtonVisibilities();
             }

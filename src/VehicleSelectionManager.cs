@@ -153,7 +153,7 @@ public class VehicleSelectionManager : MonoBehaviour
     {
         i_AvalaiableCoin = PlayerPrefs.GetInt(GlobalVariables.sCoinsAvaliable);
         Instance = this;
-        GlobalVariables.mGameScene = eCURRENTSCENE.SELECTORSCENE;
+        GlobalVariables.mGameScene = eCURRENTSCENE.VEHICLESELECTION;
         i_TotalTools = mi_TotalHarvester_Wheat + mi_TotalHarvester_Corn + mi_TotalPlower + mi_TotalMiniTruck + mi_TotalSeeder + mi_TotalTractor + mi_TotalTrailor;
         SetDataOnAwake();
         EnableNextAndPreviousButton();
@@ -219,7 +219,7 @@ public class VehicleSelectionManager : MonoBehaviour
 
     void OnYesClick()
     {
-        GoogleIAB.purchaseProduct ("com.example.farmsim.unlockallvehicles");
+        GoogleIAB.purchaseProduct (InAppPurchaseManager.allSkus[6]);
         CloseUnlockPopup ();
     }
 
@@ -536,7 +536,7 @@ public class VehicleSelectionManager : MonoBehaviour
                 OnPlayButtonClick();
                 break;
             case "UnlockAllVehicles":
-                GoogleIAB.purchaseProduct("com.example.farmsim.unlockallvehicles");
+                GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[6]);
                 SoundsManager.Instance.OnButtonClickPlaySound();
                 break;
             case "Back":

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LoadingSceneManager : MonoBehaviour
+{
+    void Start()
+    {
+        Application.LoadLevel(GlobalVariables.sSceneToBeLoaded);
+    }
+}

@@ -1,0 +1,5 @@
+public enum eGAMEPLAY_MODE
+{
+	FREE_MODE,
+	MODE_SELECTION
+}
