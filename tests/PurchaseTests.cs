@@ -69,7 +69,7 @@ public class PurchaseTests : World
         GoogleIAB.purchaseProduct(Sku(pack));
         Do("wait 0.1");
         Assert.Equal(coins, Coins);
-        Assert.False(GoogleIAB.ownedForTest.Contains(Sku(pack)));
+        Assert.DoesNotContain(Sku(pack), GoogleIAB.ownedForTest);
     }
 
     [Fact]
