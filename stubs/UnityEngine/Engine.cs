@@ -3,7 +3,6 @@
 // touches and keys, and prints what a person would see or hear. Engine is its own driver API for
 // the console player and the tests; everything else in this folder mirrors UnityEngine members.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
