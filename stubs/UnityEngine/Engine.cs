@@ -130,10 +130,10 @@ namespace UnityEngine
                 foreach (var due in b.invokes.Where(i => i.Item1 <= now + 1e-6).ToList())
                 {
                     b.invokes.Remove(due);
-                    if (!b.destroyed) Call(b, due.Item2);
+                    Call(b, due.Item2);
                 }
                 foreach (var r in b.routines.ToList())
-                    if (b.gameObject.activeInHierarchy && now >= r.wake && !b.destroyed) Resume(b, r);
+                    if (b.gameObject.activeInHierarchy && now >= r.wake) Resume(b, r);
             }
             var actions = nextFrame.ToList();
             nextFrame.Clear();

@@ -42,7 +42,7 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component, new()
         {
             var c = new T { gameObject = this };
-            Engine.Switch(c is MonoBehaviour m ? new[] { m } : new MonoBehaviour[0], () => components.Add(c));
+            Engine.Switch(new Component[] { c }.OfType<MonoBehaviour>(), () => components.Add(c));
             return c;
         }
 
@@ -67,7 +67,7 @@ namespace UnityEngine
         public bool enabled
         {
             get => on;
-            set => Engine.Switch(this is MonoBehaviour m ? new[] { m } : new MonoBehaviour[0], () => on = value);
+            set => Engine.Switch(new[] { this }.OfType<MonoBehaviour>(), () => on = value);
         }
         public bool isActiveAndEnabled => on && !destroyed && gameObject.activeInHierarchy;
     }
