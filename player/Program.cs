@@ -1,6 +1,6 @@
 // The start: a console player doing the engine's part. It builds the scenes, runs frames and takes
 // one typed command a line (see README.md); after each it prints the scene, the buttons one could
-// tap and the visible labels.
+// tap, the visible labels and the shown sprites.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -78,5 +78,7 @@ public static class Program
         Engine.Print("buttons: " + string.Join(", ", Engine.Tappable().Select(c => c.name)));
         Engine.Print("labels: " + string.Join(", ", Engine.objects.Where(o => o.activeInHierarchy)
             .Select(o => o.GetComponent<TextMesh>()).Where(t => t != null).Select(t => t.name + " " + t.text)));
+        Engine.Print("sprites: " + string.Join(", ", Engine.objects.Where(o => o.activeInHierarchy)
+            .Select(o => o.GetComponent<SpriteRenderer>()).Where(s => s && s.enabled && s.sprite).Select(s => s.name + " " + s.sprite.name)));
     }
 }

@@ -179,9 +179,17 @@ public static class Scenes
         var videoCanvas = Make("VideoCanvas", null, false);
         var video = Button("Add500Coins_Video", videoCanvas, true).AddComponent<UnityEngine.UI.Button>();
         var shop = Make("ShopPage");
-        var packs = new[] { "MiniPack", "BoosterPack", "SuperPack", "ProPack", "MegaPack" }.Select(n => Make(n, shop, false)).ToArray();
+        var packs = new[] { "MiniPack", "BoosterPack", "SuperPack", "ProPack", "MegaPack" }.Select(n => Button(n, shop)).ToArray();
         Page(shop, packs.Concat(new[] { Button("Close", shop) }).ToArray());
-        Add<ShopPageChangeText>(shop, "_CoinPackPrices", packs.Select(p => p.AddComponent<TextMesh>()).ToArray());
+        var shopText = Add<ShopPageChangeText>(shop, "_CoinPackPrices", packs.Select(p => p.AddComponent<TextMesh>()).ToArray());
+        for (int i = 0; i < packs.Length; i++)
+        {
+            int pack = i;
+            packs[i].AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => shopText.OnCoinPackClick(pack));
+        }
+        var titles = Art<Sprite>("Tractors", "Mini Trucks", "Plowers", "Seeders", "Trailers", "Wheat Harvesters", "Corn Harvesters");
+        var title = Make("Title", ui).AddComponent<SpriteRenderer>();
+        title.sprite = titles[0];
 
         var manager = Make("VehicleSelectionManager");
         manager.AddComponent<UnityBackButton>();
@@ -200,8 +208,7 @@ public static class Scenes
             "scr_VehicleSelectionSprite", categories, "_VehicleSelectionSprites", icons,
             "_UI", ui, "_VehicleUnlockPopUp", Make("VehicleUnlockPopUp", null, false),
             "_PurchaseBase", purchaseBase, "_CoinReq", Make("CoinsRequired", purchaseBase).AddComponent<SpriteRenderer>(),
-            "_costSpr", Art<Sprite>("Cost", "HighCost"), "_Title", Make("Title", ui).AddComponent<SpriteRenderer>(),
-            "_TitleArray", Art<Sprite>("Tractors", "Mini Trucks", "Plowers", "Seeders", "Trailers", "Wheat Harvesters", "Corn Harvesters"),
+            "_costSpr", Art<Sprite>("Cost", "HighCost"), "_Title", title, "_TitleArray", titles,
             "_gCoinCount", Label("Coins", ui), "_unlockAllVehiclesButton", unlockAll).Add500Coins_Video);
     }
 

@@ -13,4 +13,11 @@ public class ShopPageChangeText : MonoBehaviour
             _CoinPackPrices[i].text = PlayerPrefs.GetString(InAppPurchaseManager.allSkus[i], "Buy");
         }
     }
+
+    /// <summary>Starts the purchase of coin pack i (0 MiniPack … 4 MegaPack), as its button asks.</summary>
+    public void OnCoinPackClick(int pack)
+    {
+        GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[pack]);
+        SoundsManager.Instance.OnButtonClickPlaySound();
+    }
 }

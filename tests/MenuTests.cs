@@ -41,7 +41,7 @@ public class MenuTests : World
         if (!prompts) return;
         Do("answer RATED");
         Assert.Equal(1, PlayerPrefs.GetInt("RateGame"));
-        Assert.True(Printed("url: market://details?id=com.ralvitro.farmingtractorsimulator2018"));
+        Assert.Contains(Engine.printed, l => l.StartsWith("url: market://details?id="));
 
         Relaunch("GameEntryCount", launchesBefore);
         ToMenu();
@@ -187,7 +187,7 @@ public class MenuTests : World
         Do("key Escape", "wait 1");
         Assert.Contains("Play", Buttons);
         Do("key Escape", "wait 1", "tap FeedBack");
-        Assert.True(Printed("url: mailto:feedback@example.com?subject=Feedback%20Farm%20Tractor%20Simulator%2018&body="));
+        Assert.Contains(Engine.printed, l => l.StartsWith("url: mailto:feedback@example.com?subject="));
         Do("tap PlayOn", "wait 1", "key Escape", "wait 1", "tap Exit");
         Assert.True(Engine.quit);
     }

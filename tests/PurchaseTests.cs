@@ -58,34 +58,40 @@ public class PurchaseTests : World
     }
 
     [Theory]
-    [InlineData(0, 1100)]
-    [InlineData(1, 2600)]
-    [InlineData(2, 5100)]
-    [InlineData(3, 10100)]
-    [InlineData(4, 25100)]
-    public void Each_coin_pack_is_credited_when_consumed(int pack, int coins)
+    [InlineData(0, "MiniPack", 1100)]
+    [InlineData(1, "BoosterPack", 2600)]
+    [InlineData(2, "SuperPack", 5100)]
+    [InlineData(3, "ProPack", 10100)]
+    [InlineData(4, "MegaPack", 25100)]
+    public void Each_coin_pack_in_the_vehicle_selection_shop_credits_its_coins_and_closes_the_shop(int pack, string button, int coins)
     {
+        ToVehicleSelection();
+        Do("tap plus", "wait 1");
         GoogleIAB.paidForTest.Add(Sku(pack));
-        GoogleIAB.purchaseProduct(Sku(pack));
-        Do("wait 0.1");
+        Do("tap " + button, "wait 0.1");
         Assert.Equal(coins, Coins);
+        Assert.Equal(coins.ToString(), Get<TextMesh>("Coins").text);
+        Assert.DoesNotContain("Close", Buttons);
         Assert.DoesNotContain(Sku(pack), GoogleIAB.ownedForTest);
     }
 
     [Fact]
-    public void A_coin_pack_closes_the_open_shop_in_vehicle_selection_and_shows_in_the_game()
+    public void An_unpaid_coin_pack_leaves_the_shop_open_and_a_pack_bought_in_the_game_shows_there()
     {
         ToVehicleSelection();
         Do("tap plus", "wait 1");
+        int queries = Queries;
+        Do("tap MiniPack", "wait 0.1");
+        int at = Engine.printed.IndexOf("billing: purchaseProduct " + Sku(0));
+        Assert.Equal("sound: ButtonClick", Engine.printed[at + 1]);
+        Assert.Equal((100, queries + 1), (Coins, Queries));
+        Assert.Contains("Close", Buttons);
+        // The level's own shop isn't in these files, so the purchase there is started directly.
+        Do("tap Close", "wait 1", "tap Play", "wait 1");
         GoogleIAB.paidForTest.Add(Sku(0));
         GoogleIAB.purchaseProduct(Sku(0));
         Do("wait 0.1");
-        Assert.DoesNotContain("Close", Buttons);
         Assert.Equal("1100", Get<TextMesh>("Coins").text);
-        Do("tap Play", "wait 1");
-        GoogleIAB.purchaseProduct(Sku(0));
-        Do("wait 0.1");
-        Assert.Equal("2100", Get<TextMesh>("Coins").text);
     }
 
     [Fact]
