@@ -76,9 +76,7 @@ public static class Program
         if (Engine.quit) return;
         Engine.Print("scene: " + Engine.loadedLevel);
         Engine.Print("buttons: " + string.Join(", ", Engine.Tappable().Select(c => c.name)));
-        Engine.Print("labels: " + string.Join(", ", Engine.objects.Where(o => o.activeInHierarchy)
-            .Select(o => o.GetComponent<TextMesh>()).Where(t => t != null).Select(t => t.name + " " + t.text)));
-        Engine.Print("sprites: " + string.Join(", ", Engine.objects.Where(o => o.activeInHierarchy)
-            .Select(o => o.GetComponent<SpriteRenderer>()).Where(s => s && s.enabled && s.sprite).Select(s => s.name + " " + s.sprite.name)));
+        Engine.Print("labels: " + string.Join(", ", Engine.Active<TextMesh>().Select(t => t.name + " " + t.text)));
+        Engine.Print("sprites: " + string.Join(", ", Engine.Active<SpriteRenderer>().Where(s => s.sprite).Select(s => s.name + " " + s.sprite.name)));
     }
 }

@@ -10,9 +10,7 @@ namespace UnityEngine
     {
         public Rect rect = new Rect(0, 0, 1, 1);
 
-        public static Camera main => Engine.objects
-            .Where(o => o.tag == "MainCamera" && o.activeInHierarchy)
-            .Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c && c.enabled);
+        public static Camera main => Engine.Active<Camera>().FirstOrDefault(c => c.gameObject.tag == "MainCamera");
 
         public Ray ScreenPointToRay(Vector3 position) => new Ray { origin = transform.position, direction = Vector3.forward, screenPoint = position };
     }
@@ -40,8 +38,7 @@ namespace UnityEngine
         {
             hit = new RaycastHit
             {
-                collider = Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Collider>())
-                    .LastOrDefault(c => c && c.enabled && c.screenRect.Contains(ray.screenPoint))
+                collider = Engine.Active<Collider>().LastOrDefault(c => c.screenRect.Contains(ray.screenPoint))
             };
             return hit.collider != null;
         }

@@ -33,6 +33,10 @@ namespace UnityEngine
             echo?.Invoke(line);
         }
 
+        /// <summary>The T of each active object that has one, where enabled if it can be switched off, in the objects' order.</summary>
+        public static List<T> Active<T>() where T : Component => objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>())
+            .Where(c => c && (!(c is Behaviour b) || b.enabled)).ToList();
+
         public static IEnumerable<MonoBehaviour> Behaviours(IEnumerable<GameObject> from) =>
             from.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 
@@ -123,7 +127,7 @@ namespace UnityEngine
             }
             foreach (var b in live.Where(b => b.isActiveAndEnabled && b.started)) Call(b, "Update");
             if (touch?.phase == TouchPhase.Ended)
-                foreach (var button in objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<UI.Button>()).Where(b => b && b.enabled).ToList())
+                foreach (var button in Active<UI.Button>())
                     if (button.GetComponent<Collider>().screenRect.Contains(pointer)) button.onClick.Invoke();
             foreach (var b in live.Where(b => !b.destroyed))
             {
@@ -180,9 +184,8 @@ namespace UnityEngine
         }
 
         /// <summary>The colliders a person can see and tap now: active, enabled, and not on a hidden GUI texture.</summary>
-        public static IEnumerable<Collider> Tappable() => objects
-            .Where(o => o.activeInHierarchy && !(o.GetComponent<GUITexture>() is GUITexture t && !t.enabled))
-            .Select(o => o.GetComponent<Collider>()).Where(c => c && c.enabled).ToList();
+        public static IEnumerable<Collider> Tappable() =>
+            Active<Collider>().Where(c => !(c.GetComponent<GUITexture>() is GUITexture t && !t.enabled)).ToList();
 
         public static Collider Find(string name) => Tappable().LastOrDefault(c => c.name == name);
 
