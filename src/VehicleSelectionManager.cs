@@ -1397,6 +1397,7 @@ public class VehicleSelectionManager : MonoBehaviour
         UpdateCoinCount();
         scr_ShopPage.ReverseAll();
         scr_VehicleSelectionSprite.SetActive(true);
+        scr_VehicleSelectionUI.SetActive(true);
     }
     /// <summary>
     /// Updates the coin counts.

@@ -96,6 +96,7 @@ public class VehicleSelectionTests : World
         Do("tap Close");
         Assert.DoesNotContain("Close", Buttons);
         Assert.Contains("Corn_spr", Buttons);
+        Assert.True(Engine.objects.Last(o => o.name == "VehicleSelectionUI").activeSelf);
     }
 
     [Fact]
