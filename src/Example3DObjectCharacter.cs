@@ -18,10 +18,10 @@ public class Example3DObjectCharacter : MonoBehaviour {
 	private GameObject CameraObj;
 	public static Example3DObjectCharacter mee;
 
-	private float xx = 0;
-	private float zz = 0;
-	private float zz1 = 0;
-	private float yy = 0;
+	private float xPos = 0;
+	private float scale = 0;
+	private float zPos = 0;
+	private float yPos = 0;
 	private float sca = 0;
 
 	void Start ()
@@ -62,13 +62,13 @@ public class Example3DObjectCharacter : MonoBehaviour {
 	{
 		for (int i = 0; i < obj.Length; i++)
 		{
-			xx = (minXPos +  ((float)i  * (xDist * swipeSmoothFactor)) - (swipeCtrl.smoothValue * swipeSmoothFactor * xDist));
-			zz = 1.5f * (4- Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4));
-			yy = -0.3f * (1 - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0, 2));
-			zz1 = 0.005f * (110 - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4));
+			xPos = (minXPos +  (i  * (xDist * swipeSmoothFactor)) - (swipeCtrl.smoothValue * swipeSmoothFactor * xDist));
+			scale = 1.5f * (4- Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4));
+			yPos = -0.3f * (1 - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0, 2));
+			zPos = 0.005f * (110 - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0f, 4));
 
-			obj[i].localPosition = new Vector3( xx, yy, zz1);
-            obj[i].localScale = new Vector3(zz / 10f, zz / 10f, zz);
+			obj[i].localPosition = new Vector3( xPos, yPos, zPos);
+            obj[i].localScale = new Vector3(scale / 10f, scale / 10f, scale);
 		}
 	}
 }
