@@ -185,8 +185,7 @@ public class MenuPageHandler : MonoBehaviour
 
             for (int i = 0; i < _WheelForTitleTractor.Length; i++)
             {
-                GameObject g = _WheelForTitleTractor[i];
-                iTween.RotateBy(g, iTween.Hash(
+                iTween.RotateBy(_WheelForTitleTractor[i], iTween.Hash(
                     "amount", new Vector3(8, 0, 0)
                     , "time", iTMovedelay
                     , "easetype", iTween.EaseType.linear));
@@ -397,8 +396,7 @@ public class MenuPageHandler : MonoBehaviour
         // renaming a scene object changes which branch of OnButtonClick runs.
         if (Physics.Raycast(ray, out hit, 100))
         {
-            string pResult = hit.collider.name;
-            OnButtonClick(pResult);
+            OnButtonClick(hit.collider.name);
         }
     }
 
@@ -1155,8 +1153,7 @@ public class MenuPageHandler : MonoBehaviour
 
         for (int i = 0; i < _Wheels.Length; i++)
         {
-            GameObject g = _Wheels[i];
-            iTween.RotateBy(g, iTween.Hash(
+            iTween.RotateBy(_Wheels[i], iTween.Hash(
                 "amount", new Vector3(3, 0, 0)
                 , "time", 1
                 , "easetype", iTween.EaseType.linear));
@@ -1171,8 +1168,7 @@ public class MenuPageHandler : MonoBehaviour
 
         for (int i = 0; i < _Wheels.Length; i++)
         {
-            GameObject g = _Wheels[i];
-            iTween.RotateBy(g, iTween.Hash(
+            iTween.RotateBy(_Wheels[i], iTween.Hash(
                 "amount", new Vector3(3, 0, 0)
                 , "time", 1
                 , "easetype", iTween.EaseType.spring));
