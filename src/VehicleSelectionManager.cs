@@ -250,7 +250,7 @@ public class VehicleSelectionManager : MonoBehaviour
         }
         float currentScreenratio;
         float targetratio;
-        currentScreenratio = ((float)Screen.width / (float)Screen.height);
+        currentScreenratio = ((float)Screen.width / Screen.height);
         targetratio = 1f - (currentScreenratio / 1.6f);
         _camera.rect = new Rect(0f, targetratio / 2, 1f, 1f - targetratio);
     }
@@ -877,70 +877,69 @@ public class VehicleSelectionManager : MonoBehaviour
     /// </summary>
     void EnableSpritesBasedOnCurrentTag()
     {
-        int _TemTag = 0;
+        int iconIndex = 0;
         if (i_CurrentTool <= 2)
-            _TemTag = 0;
+            iconIndex = 0;
         else if (i_CurrentTool <= 4)
-            _TemTag = 1;
+            iconIndex = 1;
         else if (i_CurrentTool <= 7)
-            _TemTag = 2;
+            iconIndex = 2;
         else if (i_CurrentTool <= 10)
-            _TemTag = 3;
+            iconIndex = 3;
         else if (i_CurrentTool <= 13)
-            _TemTag = 4;
+            iconIndex = 4;
         else if (i_CurrentTool <= 16)
-            _TemTag = 5;
+            iconIndex = 5;
         else if (i_CurrentTool <= 19)
-            _TemTag = 6;
+            iconIndex = 6;
 
         for (int i = 0; i < _VehicleSelectionSprites.Length; i++)
         {
             _VehicleSelectionSprites[i].color = new Color(1, 1, 1, .5f);
         }
 
-        _VehicleSelectionSprites[_TemTag].color = new Color(1, 1, 1, 1);
+        _VehicleSelectionSprites[iconIndex].color = new Color(1, 1, 1, 1);
 
     }
 
     void SetTitleForSelectedTool()
     {
-        int titleSpriteArray = 0;
-        string stringToSet = string.Empty;
+        int titleSpriteIndex = 0;
         if (i_CurrentTool < 3)
         {
-            titleSpriteArray = 0;
+            titleSpriteIndex = 0;
         }
         else
             if (i_CurrentTool < 5)
         {
-            titleSpriteArray = 1;
+            titleSpriteIndex = 1;
         }
         else if (i_CurrentTool < 8)
         {
-            titleSpriteArray = 2;
+            titleSpriteIndex = 2;
         }
         else
             if (i_CurrentTool < 11)
         {
-            titleSpriteArray = 3;
+            titleSpriteIndex = 3;
 
         }
         else
             if (i_CurrentTool < 14)
         {
-            titleSpriteArray = 4;
+            titleSpriteIndex = 4;
         }
         else
             if (i_CurrentTool < 17)
         {
-            titleSpriteArray = 5;
+            titleSpriteIndex = 5;
         }
         else if (i_CurrentTool < 20)
         {
-            titleSpriteArray = 6;
+            titleSpriteIndex = 6;
         }
 
-        _Title.sprite = _TitleArray[titleSpriteArray];
+        _Title.sprite = _TitleArray[titleSpriteIndex];
 
 
     }
