@@ -111,7 +111,7 @@ public static class Scenes
         var levelButtons = new[] { "Back", "LevelCollider", "UnlockAll" }.Select(n => Button(n, levels)).ToArray();
         var unlockAllPrice = Label("UnlockAllPrice", levelButtons[2]);
         var carousel = Make("LevelCarousel", levels);
-        var levelSprites = Enumerable.Range(1, 15).Select(i => Make("Level" + i, carousel).AddComponent<SpriteRenderer>()).ToArray();
+        var levelSprites = Enumerable.Range(1, GlobalVariables.iTotalLevels).Select(i => Make("Level" + i, carousel).AddComponent<SpriteRenderer>()).ToArray();
         var swipe = carousel.AddComponent<SwipeControl>();
         Add<Example3DObjectCharacter>(carousel, "obj", levelSprites.Select(s => s.transform).ToArray(), "swipeCtrl", swipe, "minXPos", -7f, "maxXPos", 7f);
 
